@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Enemy attack mode: fires the power-up in slot indice after a random delay while none is in use.
+/// </summary>
+public class AtaquePowerUpState : IPowerUpState
+{
+    private Enemigo enemigo;
+
+    private int indice;
+
+    private float timer;
+
+    private float contador;
+
+    public void PowerUpEnter(Enemigo enemigo, int indice)
+    {
+        this.enemigo = enemigo;
+        this.indice = indice;
+    }
+
+    public void PowerUpUpdate()
+    {
+        Contador();
+
+    }
+    public void PowerUpExit()
+    {
+         
+    }
+    private void Contador()
+    {
+        contador += Time.deltaTime;
+
+        // The threshold is redrawn every frame, so the launch happens after about one to four
+        // seconds.
+        if (contador >= Random.Range(1f, 4f) && !enemigo.usingPowerUp)
+        {
+            enemigo.LanzarPowerUp(indice);
+        }
+
+    }
+    
+}
