@@ -1,0 +1,39 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 40: the test scene's movers, health bar and logs.</summary>
+public class PruebasTests : GameTest
+{
+    [Fact]
+    public void Pruebas_MoversFollowInputAndTheLogsReportState()
+    {
+        Host.Load("Pruebas");
+        Frame();
+        Host.Axis("Horizontal", 1);
+        Host.Hold("d");
+        Wait(1f);
+        Assert.Equal(5f, Find("move").transform.position.x, 2);
+        Assert.Equal(3f, Find("movePlayer").transform.position.x, 2);
+        Assert.Equal(3f, Find("movePlayer1").transform.position.x, 2);
+        Assert.False(Get<SpriteRenderer>("movePlayer1").flipX);
+        Assert.Equal(0f, Find("CharacterMotion").transform.localEulerAngles.y);
+        Assert.Equal(1f, Get<Animator>("CharacterMotion").GetFloat("Forward"));
+
+        Host.Release("d");
+        Host.Hold("a");
+        Host.Axis("Horizontal", -1);
+        Frame();
+        Assert.True(Get<SpriteRenderer>("movePlayer1").flipX);
+        Assert.Equal(180f, Find("CharacterMotion").transform.localEulerAngles.y);
+
+        RectTransform bar = (RectTransform)Find("HealthBar").transform;
+        Assert.Equal(175f, bar.rect.height);
+        Host.Key("1");
+        Frame();
+        Assert.Equal(-0.02f, HealthBar.Health, 3);
+        Assert.Equal(174.5f, bar.rect.height);
+
+        Assert.Contains("Estas fijo", Log);
+        Assert.Contains(" El Valor de la variable Corazón es: 690", Log);
+    }
+}
