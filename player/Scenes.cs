@@ -20,6 +20,11 @@ public static class Scenes
         Add("Level_1.1_Scene", () => Obj("ChangeScene").With<ChangeScene>("nameScene", "Level_1_Scene"));
         Add("Ending", Ending);
         Add("Pruebas", Pruebas);
+        for (int level = 1; level <= 5; level++)
+        {
+            int nivel = level;
+            Add($"Level_{nivel}_Scene", () => Match.Build(nivel));
+        }
     }
 
     private static void Add(string name, Action build)
