@@ -138,7 +138,7 @@ public static class Match
         paddle.Add<AudioSource>();
         paddle.Add<TrailRenderer>().enabled = false;
         paddle.With<EscalaBaseTrapecio>("min", 0.25f, "max", 0.4f, "campoinicio", -7f, "campofin", 7f);
-        Obj("DiscoPegado", paddle, null, false);
+        Obj("DiscoPegado", paddle, null, false).Collider(true);
         return paddle;
     }
 

@@ -50,6 +50,24 @@ public abstract class MatchTest : GameTest
         return p;
     }
 
+    /// <summary>The player fires a slot by its key; the enemy by the call its power-up states make.</summary>
+    protected static void Use(Character who, int slot = 0)
+    {
+        if (who is Jugador) Host.Key((slot + 1).ToString());
+        else ((Enemigo)who).LanzarPowerUp(slot);
+        Frame();
+    }
+
+    protected static Transform Under(string parent, string child) => Find(parent).transform.Find(child);
+
+    /// <summary>Level 5 after the player's first round win, once the second round has started.</summary>
+    protected static void PlayBossSecondStage()
+    {
+        Play(5);
+        Goal("P1", 12);
+        Wait(13.6f);
+    }
+
     protected static T Field<T>(object target, string name)
     {
         for (System.Type t = target.GetType(); t != null; t = t.BaseType)

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: plain 2D physics. A dynamic body moves by its velocity each fixed
 // step; contacts are begun and ended by the host (Host.BeginContact) and no collision response is
-// computed.
+// computed. A collider on a child of a body reports to the body's object as well.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -169,11 +169,21 @@ namespace UnityEngine
             Deliver(c.b, c.a, message, c.trigger);
         }
 
+        /// <summary>
+        /// The message goes to the collider's object and, for a collider on a child of a body, to
+        /// the body's object too, as a compound collider does.
+        /// </summary>
         private static void Deliver(Collider2D to, Collider2D other, string message, bool trigger)
         {
             if (to.gameObject.destroyed) return;
             object argument = trigger ? other : new Collision2D(other.gameObject);
             World.Send(to.gameObject, message, argument);
+            for (Transform t = to.transform; t != null; t = t.parent)
+            {
+                if (t.GetComponent<Rigidbody2D>() == null) continue;
+                if (t != to.transform) World.Send(t.gameObject, message, argument);
+                break;
+            }
         }
     }
 }
