@@ -150,6 +150,10 @@ public static class Scenes
 
         GameObject father = Obj("Father").At(2, 2);
         GameObject joiner = Obj("Join");
+        joiner.layer = 9;
+        GameObject water = Obj("Water");
+        water.layer = 4;
+        water.Collider();
         joiner.Add<Rigidbody2D>();
         joiner.Collider();
         joiner.With<Join>("Father", father);

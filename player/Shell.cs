@@ -110,7 +110,8 @@ public static class Shell
     /// <summary>The object's active state and position, and each component's fields.</summary>
     public static string Show(GameObject go)
     {
-        List<string> lines = new List<string> { $"{go.name} active={go.activeSelf} position={go.transform.position}" };
+        string size = go.transform is RectTransform rect ? $" size={rect.sizeDelta}" : "";
+        List<string> lines = new List<string> { $"{go.name} active={go.activeSelf} position={go.transform.position}{size}" };
         foreach (Component c in go.GetComponents<Component>().Skip(1))
         {
             List<string> values = new List<string>();

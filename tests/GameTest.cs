@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -26,11 +27,14 @@ public abstract class GameTest : IDisposable
         Scenes.RegisterAll();
     }
 
+    /// <summary>A script that threw fails the test, even where the game went on as Unity's would.</summary>
     public void Dispose()
     {
         Console.SetOut(console);
+        Exception[] errors = Host.Errors.ToArray();
         Host.Reset();
         Directory.Delete(data, true);
+        Assert.Empty(errors);
     }
 
     protected string SaveFile => Path.Combine(data, "Salvado.dat");
