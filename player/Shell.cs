@@ -30,7 +30,7 @@ public static class Shell
             {
                 Execute(words[0], words.Skip(1).ToList());
             }
-            catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidOperationException)
+            catch (Exception e)
             {
                 Console.WriteLine("error: " + e.Message);
             }
