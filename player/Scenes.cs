@@ -125,7 +125,9 @@ public static class Scenes
 
     private static void Ending()
     {
-        UI("Canvas").Add<AudioSource>().enabled = false;
+        AudioSource music = UI("Canvas").Add<AudioSource>();
+        music.clip = Clip("endingMusic");
+        music.enabled = false;
         EndingScript ending = Obj("EndingScript").With<EndingScript>();
         for (int i = 1; i <= 4; i++) Set(ending, "endingImg" + i, Prefab("endingImg" + i));
         Obj("ChangeScene").With<ChangeScene>("nameScene", "MainMenuScene");
@@ -134,7 +136,8 @@ public static class Scenes
     /// <summary>The scripts that belong to no game scene, side by side.</summary>
     private static void Pruebas()
     {
-        Obj("Main Camera", null, "MainCamera").Add<Camera>();
+        GameObject camera = Obj("Main Camera", null, "MainCamera");
+        camera.Add<Camera>();
         GameObject mover = Obj("move");
         mover.Add<move>();
         Obj("movePlayer").With<movePlayer>("fast", 3f);
@@ -158,7 +161,7 @@ public static class Scenes
         joiner.Collider();
         joiner.With<Join>("Father", father);
         Obj("Player", null, "Player").Collider();
-        Obj("Follow").With<Follow>("target", mover.transform, "offset", new Vector3(0, 1, 0));
+        camera.With<Follow>("target", mover.transform, "offset", new Vector3(0, 1, -10));
 
         GameObject strip = Obj("Parallax");
         List<SpriteRenderer> pieces = new List<SpriteRenderer>();

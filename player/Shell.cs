@@ -10,7 +10,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Plays the engine's part from typed commands, one a line: it runs frames at 50 a second, moves
-/// the mouse, presses keys and buttons, begins and ends contacts and shows objects. A name with
+/// the mouse, presses keys and the buttons that are shown, begins and ends contacts, gives bodies
+/// the velocity of a hit, and shows objects and the cursor. A name with
 /// spaces goes in double quotes where a command takes two paths.
 /// </summary>
 public static class Shell
@@ -57,21 +58,41 @@ public static class Shell
             case "hold": Host.Hold(args[0]); break;
             case "release": Host.Release(args[0]); break;
             case "press": Press(path); break;
-            case "hover": Host.MouseEnter(Find(path)); break;
-            case "leave": Host.MouseExit(Find(path)); break;
-            case "touch": Host.BeginContact(Find(args[0]).GetComponent<Collider2D>(), Find(args[1]).GetComponent<Collider2D>()); break;
+            case "hover": if (Shown(Find(path))) Host.MouseEnter(Find(path)); break;
+            case "leave": if (Shown(Find(path))) Host.MouseExit(Find(path)); break;
+            case "touch":
+                if (!Host.BeginContact(Find(args[0]).GetComponent<Collider2D>(), Find(args[1]).GetComponent<Collider2D>())) Console.WriteLine("no contact");
+                break;
             case "part": Host.EndContact(Find(args[0]).GetComponent<Collider2D>(), Find(args[1]).GetComponent<Collider2D>()); break;
+            case "push": Push(Find(args[0]), new Vector2(float.Parse(args[1]), float.Parse(args[2]))); break;
             case "state": State(Find(args[0]), args[1], args[2] == "enter"); break;
             case "show": Console.WriteLine(Show(Find(path))); break;
+            case "cursor": Console.WriteLine($"cursor texture={Format(Cursor.texture)} visible={Cursor.visible}"); break;
             default: throw new ArgumentException("unknown command " + command);
         }
     }
 
-    /// <summary>Clicks the UI Button on the object, as a user's click does.</summary>
+    /// <summary>Clicks the UI Button on the object, as a user's click does: only a Button that is shown.</summary>
     public static void Press(string path)
     {
-        Button button = Find(path).GetComponent<Button>() ?? throw new ArgumentException("no Button on " + path);
-        button.onClick.Invoke();
+        GameObject go = Find(path);
+        Button button = go.GetComponent<Button>() ?? throw new ArgumentException("no Button on " + path);
+        if (Shown(go, button)) button.onClick.Invoke();
+    }
+
+    /// <summary>A user can reach only what is shown: an active object, and an enabled Button.</summary>
+    private static bool Shown(GameObject go, Behaviour behaviour = null)
+    {
+        bool shown = go.activeInHierarchy && (behaviour == null || behaviour.enabled);
+        if (!shown) Console.WriteLine("not shown: " + go.name);
+        return shown;
+    }
+
+    /// <summary>Gives the body the velocity that a hit or a bounce would, as the physics engine does.</summary>
+    public static void Push(GameObject go, Vector2 velocity)
+    {
+        Rigidbody2D body = go.GetComponent<Rigidbody2D>() ?? throw new ArgumentException("no Rigidbody2D on " + go.name);
+        body.velocity = velocity;
     }
 
     /// <summary>Its animator enters or leaves a state that carries the named behaviour.</summary>
@@ -107,15 +128,24 @@ public static class Shell
         return null;
     }
 
-    /// <summary>The object's active state and position, and each component's fields.</summary>
+    /// <summary>
+    /// The object's active state, position, local rotation and scale, its children, and each
+    /// component's fields (a behaviour's enabled first).
+    /// </summary>
     public static string Show(GameObject go)
     {
-        string size = go.transform is RectTransform rect ? $" size={rect.sizeDelta}" : "";
-        List<string> lines = new List<string> { $"{go.name} active={go.activeSelf} position={go.transform.position}{size}" };
+        Transform transform = go.transform;
+        string size = transform is RectTransform rect ? $" size={rect.sizeDelta}" : "";
+        List<string> lines = new List<string>
+        {
+            $"{go.name} active={go.activeSelf} position={transform.position} rotation={transform.localEulerAngles} scale={transform.localScale}{size}",
+            "  children: [" + string.Join(", ", Enumerable.Range(0, transform.childCount).Select(i => transform.GetChild(i).name)) + "]"
+        };
         foreach (Component c in go.GetComponents<Component>().Skip(1))
         {
             List<string> values = new List<string>();
-            for (Type t = c.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
+            if (c is Behaviour behaviour) values.Add("enabled=" + behaviour.enabled);
+            for (Type t = c.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {

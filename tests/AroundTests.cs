@@ -67,15 +67,14 @@ public class AroundTests : MatchTest
         Assert.False(Touch(Find("IgnoreCollision"), Find("IgnoreOther")));
         Assert.False(Touch(Find("Join"), Find("Water")));
 
-        Host.Axis("Horizontal", 1);
-        Wait(0.5f);
-        Assert.Equal(Find("move").transform.position.x, Find("Follow").transform.position.x, 3);
-        Assert.Equal(1f, Find("Follow").transform.position.y, 3);
-
-        Find("Main Camera").transform.position = new Vector3(10, 4, -10);
+        Host.Hold("d");
+        Wait(2f);
+        Host.Release("d");
         Frame();
-        Assert.Equal(new[] { 5f, 9f, 1f }, Enumerable.Range(0, 3).Select(i => Find("piece" + i).transform.localPosition.x));
-        Assert.Equal(2f, Find("Parallax").transform.localPosition.y);
+        Assert.Equal(10f, Find("move").transform.position.x, 3);
+        Near(new Vector2(10, 1), Find("Main Camera").transform.position);
+        Assert.Equal(new[] { 5f, 9f, 1f }, Enumerable.Range(0, 3).Select(i => (float)System.Math.Round(Find("piece" + i).transform.localPosition.x, 3)));
+        Assert.Equal(0.5f, Find("Parallax").transform.localPosition.y, 3);
 
         Assert.True(Touch(Find("Join"), Find("Player")));
         Assert.Equal("Father", Find("Join").transform.parent.name);

@@ -15,6 +15,15 @@ public class MenuTests : GameTest
 
     private static bool Has(string parent, string child) => Find(parent).transform.Find(child) != null;
 
+    /// <summary>The menu with its play options shown, as a user reaches them.</summary>
+    private static void OpenPlayMenu()
+    {
+        Host.Load("MainMenuScene");
+        Frame();
+        Press("PlayButton");
+        Wait(3.1f);
+    }
+
     [Fact]
     public void Splash_LoadsTheMainMenuAfterFourSeconds()
     {
@@ -114,8 +123,7 @@ public class MenuTests : GameTest
     [Fact]
     public void NewGame_WithoutSave_SavesAndStartsTheOpening()
     {
-        Host.Load("MainMenuScene");
-        Frame();
+        OpenPlayMenu();
         Press("btnNuevoJuego");
         Frame();
         Assert.Equal("Opening", Scene);
@@ -126,10 +134,7 @@ public class MenuTests : GameTest
     public void NewGame_WithSave_WarnsThenNoRestoresAndYesResets()
     {
         File.WriteAllText(SaveFile, "Level_3_Scene");
-        Host.Load("MainMenuScene");
-        Frame();
-        Press("PlayButton");
-        Wait(3.1f);
+        OpenPlayMenu();
         string[] options = { "NUEVO JUEGO", "CONTINUAR", "btnNuevoJuego", "btnContinuar" };
 
         Press("btnNuevoJuego");
@@ -150,8 +155,7 @@ public class MenuTests : GameTest
     public void Continue_LoadsTheSavedScene()
     {
         File.WriteAllText(SaveFile, "Tutorial");
-        Host.Load("MainMenuScene");
-        Frame();
+        OpenPlayMenu();
         Press("btnContinuar");
         Frame();
         Assert.Equal("Tutorial", Scene);
@@ -160,8 +164,7 @@ public class MenuTests : GameTest
     [Fact]
     public void Continue_WithoutSave_StartsTheOpening()
     {
-        Host.Load("MainMenuScene");
-        Frame();
+        OpenPlayMenu();
         Press("btnContinuar");
         Frame();
         Assert.Equal("Opening", Scene);
@@ -237,10 +240,13 @@ public class MenuTests : GameTest
         Host.Load("Ending");
         Frame();
         Assert.True(Has("Canvas", "endingImg1(Clone)"));
-        Assert.False(Get<AudioSource>("Canvas").enabled);
-        Wait(3f);
+        AudioSource music = Get<AudioSource>("Canvas");
+        Wait(2.9f);
+        Assert.False(music.isPlaying);
+        Wait(0.1f);
         Assert.True(Has("Canvas", "endingImg2(Clone)") && !Has("Canvas", "endingImg1(Clone)"));
-        Assert.True(Get<AudioSource>("Canvas").enabled);
+        Assert.True(music.isPlaying);
+        Assert.Equal("endingMusic", music.clip.name);
         Wait(5f);
         Assert.True(Has("Canvas", "endingImg3(Clone)") && !Has("Canvas", "endingImg2(Clone)"));
         Wait(6f);

@@ -9,7 +9,6 @@ public class PruebasTests : GameTest
     {
         Host.Load("Pruebas");
         Frame();
-        Host.Axis("Horizontal", 1);
         Host.Hold("d");
         Wait(1f);
         Assert.Equal(5f, Find("move").transform.position.x, 2);
@@ -19,12 +18,16 @@ public class PruebasTests : GameTest
         Assert.Equal(0f, Find("CharacterMotion").transform.localEulerAngles.y);
         Assert.Equal(1f, Get<Animator>("CharacterMotion").GetFloat("Forward"));
 
-        Host.Release("d");
         Host.Hold("a");
-        Host.Axis("Horizontal", -1);
+        Wait(0.5f);
+        Assert.Equal(5f, Find("move").transform.position.x, 2);
+        Assert.Equal(0f, Get<Animator>("CharacterMotion").GetFloat("Forward"));
+        Host.Release("d");
         Frame();
         Assert.True(Get<SpriteRenderer>("movePlayer1").flipX);
         Assert.Equal(180f, Find("CharacterMotion").transform.localEulerAngles.y);
+        Assert.True(Find("move").transform.position.x < 5f);
+        Host.Release("a");
 
         RectTransform bar = (RectTransform)Find("HealthBar").transform;
         Assert.Equal(175f, bar.rect.height);

@@ -49,7 +49,23 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled { get; set; } = true;
+        private bool isEnabled = true;
+
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                bool was = isEnabled;
+                isEnabled = value;
+                if (value && !was) OnEnabled();
+            }
+        }
+
+        /// <summary>Called when a script turns a disabled behaviour on.</summary>
+        internal virtual void OnEnabled()
+        {
+        }
     }
 
     public class MonoBehaviour : Behaviour

@@ -64,6 +64,12 @@ namespace UnityEngine
             playing = true;
             startsAt = World.realTime + delay;
         }
+
+        /// <summary>As with play-on-awake: a source that has a clip starts when it is enabled.</summary>
+        internal override void OnEnabled()
+        {
+            if (clip != null) Play();
+        }
     }
 
     public class Renderer : Component

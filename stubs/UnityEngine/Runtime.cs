@@ -42,7 +42,6 @@ namespace UnityEngine
         internal static readonly HashSet<string> down = new HashSet<string>();
         internal static readonly HashSet<string> releaseAtEndOfFrame = new HashSet<string>();
         internal static readonly bool[] mouseDown = new bool[3];
-        internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         public static Vector3 mousePosition { get; internal set; }
 
@@ -71,9 +70,16 @@ namespace UnityEngine
             return down.Contains(name.ToLowerInvariant());
         }
 
+        /// <summary>As Unity's default input settings map the keys: d/right less a/left, w/up less s/down.</summary>
         public static float GetAxis(string axisName)
         {
-            return axes.GetValueOrDefault(axisName);
+            return axisName == "Horizontal" ? Held("d", "right") - Held("a", "left")
+                : axisName == "Vertical" ? Held("w", "up") - Held("s", "down") : 0;
+        }
+
+        private static float Held(string key, string arrow)
+        {
+            return held.Contains(key) || held.Contains(arrow) ? 1 : 0;
         }
 
         internal static void EndFrame()

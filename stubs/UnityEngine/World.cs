@@ -380,7 +380,6 @@ namespace UnityEngine
             Physics2D.ignoredLayers.Clear();
             Input.held.Clear();
             Input.EndFrame();
-            Input.axes.Clear();
             Input.mousePosition = Vector3.zero;
             Cursor.visible = true;
             Cursor.SetCursor(null, Vector2.zero, CursorMode.Auto);
