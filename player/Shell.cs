@@ -58,8 +58,8 @@ public static class Shell
             case "hold": Host.Hold(args[0]); break;
             case "release": Host.Release(args[0]); break;
             case "press": Press(path); break;
-            case "hover": if (Shown(Find(path))) Host.MouseEnter(Find(path)); break;
-            case "leave": if (Shown(Find(path))) Host.MouseExit(Find(path)); break;
+            case "hover": Mouse(Find(path), true); break;
+            case "leave": Mouse(Find(path), false); break;
             case "touch":
                 if (!Host.BeginContact(Find(args[0]).GetComponent<Collider2D>(), Find(args[1]).GetComponent<Collider2D>())) Console.WriteLine("no contact");
                 break;
@@ -88,8 +88,16 @@ public static class Shell
         return shown;
     }
 
+    /// <summary>The mouse enters or leaves the object, when it is shown.</summary>
+    private static void Mouse(GameObject go, bool enter)
+    {
+        if (!Shown(go)) return;
+        if (enter) Host.MouseEnter(go);
+        else Host.MouseExit(go);
+    }
+
     /// <summary>Gives the body the velocity that a hit or a bounce would, as the physics engine does.</summary>
-    public static void Push(GameObject go, Vector2 velocity)
+    private static void Push(GameObject go, Vector2 velocity)
     {
         Rigidbody2D body = go.GetComponent<Rigidbody2D>() ?? throw new ArgumentException("no Rigidbody2D on " + go.name);
         body.velocity = velocity;
