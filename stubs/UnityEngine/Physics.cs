@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: plain 2D physics. A dynamic body moves by its velocity each fixed
-// step; contacts are begun and ended by the host (Host.BeginContact) and no collision response is
+// step, and MovePosition takes a body to its target at the next fixed step; contacts are begun and ended by the host (Host.BeginContact) and no collision response is
 // computed. A collider on a child of a body reports to the body's object as well.
 using System.Collections.Generic;
 using System.Linq;
@@ -55,6 +55,9 @@ namespace UnityEngine
         public Vector2 velocity { get; set; }
         public RigidbodyType2D bodyType { get; set; }
 
+        /// <summary>Where MovePosition last asked the body to go; the next fixed step takes it there.</summary>
+        internal Vector2? target;
+
         public Vector2 position
         {
             get { return transform.position; }
@@ -62,7 +65,7 @@ namespace UnityEngine
 
         public void MovePosition(Vector2 target)
         {
-            transform.position = new Vector3(target.x, target.y, transform.position.z);
+            this.target = target;
         }
 
         public void AddForce(Vector2 force, ForceMode2D mode)
@@ -143,17 +146,21 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One fixed step: dynamic bodies move by their velocity, contacts whose collider went
-        /// away end, and triggers still touching get their Stay message.
+        /// One fixed step: a body that MovePosition called for goes to the last target asked, other
+        /// dynamic bodies move by their velocity, contacts whose collider went away end, and
+        /// triggers still touching get their Stay message.
         /// </summary>
         internal static void Step()
         {
             foreach (GameObject go in World.objects.ToArray())
             {
                 Rigidbody2D body = go.GetComponent<Rigidbody2D>();
-                if (body == null || go.destroyed || !go.activeInHierarchy || body.bodyType != RigidbodyType2D.Dynamic) continue;
+                if (body == null || go.destroyed || !go.activeInHierarchy) continue;
                 Vector3 p = go.transform.position;
-                go.transform.position = new Vector3(p.x + body.velocity.x * Time.fixedDeltaTime, p.y + body.velocity.y * Time.fixedDeltaTime, p.z);
+                if (body.target.HasValue) go.transform.position = new Vector3(body.target.Value.x, body.target.Value.y, p.z);
+                else if (body.bodyType == RigidbodyType2D.Dynamic)
+                    go.transform.position = new Vector3(p.x + body.velocity.x * Time.fixedDeltaTime, p.y + body.velocity.y * Time.fixedDeltaTime, p.z);
+                body.target = null;
             }
             foreach (Contact c in contacts.ToArray())
             {
