@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: plain 2D physics. A dynamic body moves by its velocity each fixed
-// step, and MovePosition takes a body to its target at the next fixed step; contacts are begun and ended by the host (Host.BeginContact) and no collision response is
-// computed. A collider on a child of a body reports to the body's object as well.
+// step, and MovePosition takes a body to its target at the next fixed step; contacts are begun and
+// ended by the host (Host.BeginContact) and no collision response is computed. A collider on a
+// child of a body reports to the body's object as well.
 using System.Collections.Generic;
 using System.Linq;
 
