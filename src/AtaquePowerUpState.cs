@@ -17,6 +17,7 @@ public class AtaquePowerUpState : IPowerUpState
     {
         this.enemigo = enemigo;
         this.indice = indice;
+        timer = Random.Range(1f, 4f);
     }
 
     public void PowerUpUpdate()
@@ -32,9 +33,8 @@ public class AtaquePowerUpState : IPowerUpState
     {
         contador += Time.deltaTime;
 
-        // The threshold is redrawn every frame, so the launch happens after about one to four
-        // seconds.
-        if (contador >= Random.Range(1f, 4f) && !enemigo.usingPowerUp)
+        // The wait is drawn once on entering, so the launch happens after one to four seconds.
+        if (contador >= timer && !enemigo.usingPowerUp)
         {
             enemigo.LanzarPowerUp(indice);
         }

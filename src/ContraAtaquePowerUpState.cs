@@ -18,6 +18,7 @@ public class ContraAtaquePowerUpState : IPowerUpState
     {
         this.enemigo = enemigo;
         this.indice = indice;
+        timer = Random.Range(1f, 4f);
     }
 
     public void PowerUpUpdate()
@@ -35,7 +36,7 @@ public class ContraAtaquePowerUpState : IPowerUpState
 
         // Counter is never reset, so once past the threshold this tries to launch every frame the
         // enemy is free.
-        if (contador >= Random.Range(1f, 4f) && !enemigo.usingPowerUp)
+        if (contador >= timer && !enemigo.usingPowerUp)
         {
             enemigo.LanzarPowerUp(indice);
         }

@@ -17,6 +17,7 @@ public class DefensaPowerUpState : IPowerUpState
     {
         this.enemigo = enemigo;
         this.indice = indice;
+        timer = Random.Range(1f, 4f);
     }
 
     public void PowerUpUpdate()
@@ -32,7 +33,7 @@ public class DefensaPowerUpState : IPowerUpState
     {
         contador += Time.deltaTime;
 
-        if (contador >= Random.Range(1f, 4f) && !enemigo.usingPowerUp)
+        if (contador >= timer && !enemigo.usingPowerUp)
         {
             enemigo.LanzarPowerUp(indice);
         }

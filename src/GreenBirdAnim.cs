@@ -24,9 +24,8 @@ public class GreenBirdAnim : MonoBehaviour
 
     private void CheckAnimGreenBird()
     {
-        // Runs every frame while hit is enabled, so both sounds restart each frame instead of
-        // playing through.
-        if (HitEvenGreen.Instance.EnableHit)
+        // Sings once when the hit begins, so both sounds play through while it lasts.
+        if (HitEvenGreen.Instance.EnableHit && !gBirdAnim.GetBool("OnGreenBird"))
         {
             gBirdAnim.SetBool("OnGreenBird", true);
             GreenBirdSing();

@@ -5,7 +5,6 @@ public class Join : MonoBehaviour
 {
     [SerializeField] private GameObject Father;
 
-    [SerializeField]
     void Start()
     {
         // Turns off collisions between layers 9 and 4 for the whole physics world, not just for

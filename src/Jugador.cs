@@ -114,6 +114,10 @@ public class Jugador : Character
             AttackSound.clip = sonidoAtaque;
             AttackSound.Play();
         }
+
+		// Power-up input is read each frame, so no press is missed; not while paused, as before.
+		if (Time.timeScale > 0)
+			UsarPowerUp();
     }
 
     /// <summary>
@@ -155,10 +159,6 @@ public class Jugador : Character
                 Cursor.visible = false;
             }
         }
-
-		// Power-up input is read in FixedUpdate, so GetMouseButtonDown/GetKeyDown can be missed or
-		// seen twice when the frame and physics rates differ.
-		UsarPowerUp();
     }
 
     /// <summary>

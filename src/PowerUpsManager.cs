@@ -32,6 +32,11 @@ public class PowerUpsManager : MonoBehaviour
     private float contadorPowerUpEspecial;
     private float contadorPowerUpJefeNivel;
     private float contadorPowerUpCuracion;
+    // Each timer's wait, drawn once when it starts.
+    private float esperaPowerUp;
+    private float esperaPowerUpEspecial;
+    private float esperaPowerUpJefeNivel;
+    private float esperaPowerUpCuracion;
 
     [HideInInspector]
     public bool startingGame;
@@ -78,6 +83,10 @@ public class PowerUpsManager : MonoBehaviour
 
         startingGame = false;
         contadorPWGenerados = 0;
+        esperaPowerUp = Random.Range(9, 16);
+        esperaPowerUpEspecial = Random.Range(35, 50);
+        esperaPowerUpJefeNivel = Random.Range(13, 17);
+        esperaPowerUpCuracion = Random.Range(30, 50);
         // Zeroed history means the first spawns also keep their distance from the origin.
         historialPW[0] = Vector2.zero;
         historialPW[1] = Vector2.zero;
@@ -258,12 +267,13 @@ public class PowerUpsManager : MonoBehaviour
         {
             contadorPowerUp += Time.deltaTime;
 
-            // The threshold is redrawn every frame, so the spawn happens somewhere between 9 and
-            // 15 seconds rather than at a fixed time.
-            if (contadorPowerUp >= Random.Range(9, 16))
+            // The wait is drawn once per spawn, so the spawn happens somewhere between 9 and 15
+            // seconds rather than at a fixed time.
+            if (contadorPowerUp >= esperaPowerUp)
             {
                 GenerarPowerUp();
                 contadorPowerUp = 0;
+                esperaPowerUp = Random.Range(9, 16);
             }
         }
     }
@@ -273,10 +283,11 @@ public class PowerUpsManager : MonoBehaviour
         {
             contadorPowerUpEspecial += Time.deltaTime;
 
-            if (contadorPowerUpEspecial >= Random.Range(35, 50))
+            if (contadorPowerUpEspecial >= esperaPowerUpEspecial)
             {
                 GenerarPowerUpEspecial();
                 contadorPowerUpEspecial = 0;
+                esperaPowerUpEspecial = Random.Range(35, 50);
             }
         }
     }
@@ -291,10 +302,11 @@ public class PowerUpsManager : MonoBehaviour
 
                 contadorPowerUpJefeNivel += Time.deltaTime;
 
-                if (contadorPowerUpJefeNivel >= Random.Range(13, 17))
+                if (contadorPowerUpJefeNivel >= esperaPowerUpJefeNivel)
                 {
                     GenerarPowerUpJefeNivel();
                     contadorPowerUpJefeNivel = 0;
+                    esperaPowerUpJefeNivel = Random.Range(13, 17);
                 }
 
             }
@@ -306,10 +318,11 @@ public class PowerUpsManager : MonoBehaviour
         {
             contadorPowerUpCuracion += Time.deltaTime;
 
-            if (contadorPowerUpCuracion >= Random.Range(30, 50))
+            if (contadorPowerUpCuracion >= esperaPowerUpCuracion)
             {
                 GenerarPowerUpCuracion();
                 contadorPowerUpCuracion = 0;
+                esperaPowerUpCuracion = Random.Range(30, 50);
             }
         }
     }

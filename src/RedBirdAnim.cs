@@ -24,9 +24,8 @@ public class RedBirdAnim : MonoBehaviour
 
     private void CheckAnimRedBird()
     {
-        // Runs every frame while hit is enabled, so both sounds restart each frame instead of
-        // playing through.
-        if (HitEvenRed.Instance.EnableHit)
+        // Sings once when the hit begins, so both sounds play through while it lasts.
+        if (HitEvenRed.Instance.EnableHit && !rBirdAnim.GetBool("OnRedBird"))
         {
             rBirdAnim.SetBool("OnRedBird", true);
             RedBirdSing();

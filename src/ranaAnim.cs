@@ -26,10 +26,10 @@ public class ranaAnim : MonoBehaviour
 
     private void CheckAnimRana()
     {
-        if (HitEvenGreen.Instance.EnableHit)
+        // Croaks once when the hit begins, so the clip plays through while it lasts.
+        if (HitEvenGreen.Instance.EnableHit && !ranaAnimCroar.GetBool("OnGreenFrog"))
         {
             ranaAnimCroar.SetBool("OnGreenFrog", true);
-            // Play restarts the clip each frame while EnableHit stays true.
             GreenRanaSing();
         }
         else if (!HitEvenGreen.Instance.EnableHit)

@@ -6,6 +6,15 @@ using Xunit;
 /// <summary>Jobs 37-39: the life around the table, the visual and sound helpers, the animator callbacks.</summary>
 public class AroundTests : MatchTest
 {
+    /// <summary>The songs play while the hit lasts and, once over, are not started again.</summary>
+    private static void PlaysThrough(AudioSource[] songs)
+    {
+        Assert.All(songs, s => Assert.True(s.isPlaying));
+        foreach (AudioSource s in songs) s.Stop();
+        Frame();
+        Assert.DoesNotContain(songs, s => s.isPlaying);
+    }
+
     private static List<GameObject> Named(string name) => GameObject.FindGameObjectsWithTag("Untagged").Concat(GameObject.FindGameObjectsWithTag("almiqui")).Where(g => g.name == name).ToList();
 
     [Fact]
@@ -39,14 +48,14 @@ public class AroundTests : MatchTest
         Assert.True(Touch(Find("Disco"), Find("HitEvenGreen")));
         Frame();
         Assert.True(Get<Animator>("GreenBird").GetBool("OnGreenBird") && Get<Animator>("Rana").GetBool("OnGreenFrog"));
-        Assert.True(Find("GreenBird").GetComponents<AudioSource>().All(s => s.isPlaying));
-        Assert.True(Get<AudioSource>("Rana").isPlaying);
+        PlaysThrough(Find("GreenBird").GetComponents<AudioSource>().Append(Get<AudioSource>("Rana")).ToArray());
         Assert.False(Get<Animator>("RedBird").GetBool("OnRedBird"));
         Part(Find("Disco"), Find("HitEvenGreen"));
         Assert.True(Touch(Find("Disco"), Find("HitEvenRed")));
         Frame();
         Assert.False(Get<Animator>("GreenBird").GetBool("OnGreenBird") || Get<Animator>("Rana").GetBool("OnGreenFrog"));
         Assert.True(Get<Animator>("RedBird").GetBool("OnRedBird"));
+        PlaysThrough(Find("RedBird").GetComponents<AudioSource>());
         Part(Find("Disco"), Find("HitEvenRed"));
 
         Goal("P1");

@@ -50,10 +50,13 @@ public abstract class MatchTest : GameTest
         return p;
     }
 
-    /// <summary>The player fires a slot by its key; the enemy by the call its power-up states make.</summary>
+    /// <summary>
+    /// The player fires a slot by its key, read in the frame's Update, so what it makes starts a
+    /// frame later; the enemy by the call its power-up states make.
+    /// </summary>
     protected static void Use(Character who, int slot = 0)
     {
-        if (who is Jugador) Host.Key((slot + 1).ToString());
+        if (who is Jugador) { Host.Key((slot + 1).ToString()); Frame(); }
         else ((Enemigo)who).LanzarPowerUp(slot);
         Frame();
     }

@@ -369,8 +369,16 @@ public class MatchTests : MatchTest
         Play(1);
         Pick("Lentitud", Player);
         Pick("Crecer", Player);
+        Host.Key("escape");
+        Frame();
         Host.Key("2");
         Frame();
+        Assert.False(Player.usingPowerUp);
+        Host.Key("escape");
+        Frame();
+        // A frame shorter than the physics step, as at 100 frames a second, still sees the key.
+        Host.Key("2");
+        Host.Frame(0.01f);
         Assert.True(Player.usingPowerUp && Player.IsBig);
         Assert.Equal(1, Player.indicePWUsando);
         Assert.True(Get<Animator>("Lian").GetBool("pwTrigger"));

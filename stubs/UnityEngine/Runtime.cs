@@ -129,6 +129,7 @@ namespace UnityEngine
         }
     }
 
+    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }
