@@ -115,7 +115,7 @@ public class Jugador : Character
             AttackSound.Play();
         }
 
-		// Power-up input is read each frame, so no press is missed; not while paused, as before.
+		// Power-up input is read each frame, so no press is missed; not while paused.
 		if (Time.timeScale > 0)
 			UsarPowerUp();
     }
