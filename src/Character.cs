@@ -82,7 +82,7 @@ public abstract class Character : MonoBehaviour
                     {
                         // This index matches the slot InsertarPowerUp fills below, since both take
                         // the first null from 0.
-                        int indexInsertarEfectoVisual = ((Enemigo)this).IndiceInsertarPowerUp();
+                        int indexInsertarEfectoVisual = IndiceInsertarPowerUp();
 
                         if (indexInsertarEfectoVisual != -1)
                         {
@@ -168,16 +168,16 @@ public abstract class Character : MonoBehaviour
     /// </summary>
     private void InsertarPowerUp(IPowerUp powerUp)
     {
-        bool valorBooleano = false;
+        bool insertado = false;
 
-        for (int i = 0; !valorBooleano && i < miListaPowerUp.Length; i++)
+        for (int i = 0; !insertado && i < miListaPowerUp.Length; i++)
         {
 
             if (miListaPowerUp[i] == null)
             {
 
                 miListaPowerUp[i] = powerUp;
-                valorBooleano = true;
+                insertado = true;
 
             }
         }
@@ -188,14 +188,11 @@ public abstract class Character : MonoBehaviour
     /// </summary>
     public int IndiceInsertarPowerUp()
     {
-        bool valorBooleano = false;
-
-        for (int i = 0; !valorBooleano && i < miListaPowerUp.Length; i++)
+        for (int i = 0; i < miListaPowerUp.Length; i++)
         {
 
             if (miListaPowerUp[i] == null)
             {
-                valorBooleano = true;
                 return i;
             }
         }
@@ -299,8 +296,8 @@ public abstract class Character : MonoBehaviour
             }
         }
 
-        // 3 is the array length, so true means no null slot remains.
-        if (contPowerUpFull == 3)
+        // True when no null slot remains.
+        if (contPowerUpFull == miListaPowerUp.Length)
         {
             return true;
         }
