@@ -20,7 +20,7 @@ public class ColaPowerUp : PowerUpPadre, IPowerUp
             PWActiveJugadorFx(Jugador.Instance.indicePWUsando);                   
             
             //Efecto visual
-            GameObject newColaVisual = Instantiate(VisualEffects.Instance.FindVisualEffects("ColetazoLianFX"), GameObject.Find("GameZone").transform);
+            Instantiate(VisualEffects.Instance.FindVisualEffects("ColetazoLianFX"), GameObject.Find("GameZone").transform);
                        
 
             // The player's tail strike puts the enemy into its defense state.
@@ -32,7 +32,7 @@ public class ColaPowerUp : PowerUpPadre, IPowerUp
             PWActiveEnemigoFx(enemigo.indicePWUsando);
             
             //Efecto visual
-            GameObject newColaVisual = Instantiate(VisualEffects.Instance.FindVisualEffects("ColetazoFX"), GameObject.Find("GameZone").transform);
+            Instantiate(VisualEffects.Instance.FindVisualEffects("ColetazoFX"), GameObject.Find("GameZone").transform);
 
             GameObject.Find("Disco").GetComponent<Disco>().coletazoPWEnemigo = true;
         }

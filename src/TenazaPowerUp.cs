@@ -61,8 +61,6 @@ public class TenazaPowerUp : PowerUpPadre, IPowerUp
             jugadorTenaza.GetComponent<Animator>().enabled = false;
             jugadorTenaza.GetComponent<SpriteRenderer>().sprite = jugadorTenaza.spriteOriginal;
 
-            Enemigo enemigoTenaza = FindObjectOfType<Enemigo>();
-
             PWDeleteJugadorFx(Jugador.Instance.indicePWUsando);
         }
         else if (character is Enemigo)

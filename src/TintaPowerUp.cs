@@ -21,7 +21,7 @@ public class TintaPowerUp : PowerUpPadre, IPowerUp
         {
             PWActiveJugadorFx(Jugador.Instance.indicePWUsando);
 
-            GameObject tintaJugador = Instantiate(VisualEffects.Instance.FindVisualEffects("TintaLianFX"), GameObject.Find("GameZone").transform);
+            Instantiate(VisualEffects.Instance.FindVisualEffects("TintaLianFX"), GameObject.Find("GameZone").transform);
 
             GameObject.Find("Enemigo").GetComponent<Enemigo>().mareadoPowerUp = true;
         }
@@ -30,7 +30,7 @@ public class TintaPowerUp : PowerUpPadre, IPowerUp
             Enemigo enemigoTinta = (Enemigo)character;
             PWActiveEnemigoFx(enemigoTinta.indicePWUsando);
 
-            GameObject tintaEnemigo = Instantiate(VisualEffects.Instance.FindVisualEffects("TintaFX"), GameObject.Find("GameZone").transform);
+            Instantiate(VisualEffects.Instance.FindVisualEffects("TintaFX"), GameObject.Find("GameZone").transform);
         }
     }
 

@@ -57,7 +57,6 @@ public class TumbaPowerUp : PowerUpPadre, IPowerUp
         }
         else if (character is Enemigo)
         {
-            Enemigo enemigoTumba = (Enemigo)character;
             GameObject mainSlashEnemigo = Instantiate(VisualEffects.Instance.FindVisualEffects("MainSlash"), GameObject.Find("Jugador").transform);
             mainSlashEnemigo.transform.localPosition = new Vector2(0f, 0f);
 

@@ -29,7 +29,6 @@ public class VidaPowerUp : PowerUpPadre, IPowerUp
         }
         else if (character is Enemigo)
         {
-            Enemigo enemigoDestello = (Enemigo)character;
             GameObject healing = Instantiate(VisualEffects.Instance.FindVisualEffects("PS_Healing"), GameObject.Find("Enemigo").transform);
             healing.transform.localPosition = new Vector2(0f, 0f);
 
@@ -46,7 +45,6 @@ public class VidaPowerUp : PowerUpPadre, IPowerUp
         }
         else if (character is Enemigo)
         {
-            Enemigo enemigoDestello = (Enemigo)character;
             Destroy(GameObject.Find("Enemigo").transform.Find("PS_Healing(Clone)").gameObject);
         }
     }
