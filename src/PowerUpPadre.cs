@@ -235,15 +235,15 @@ public abstract class PowerUpPadre : MonoBehaviour
 
         if (indice == 0)
         {
-            itemPowerUpCanvas = GameObject.Find(string.Concat(item, "1"));
+            itemPowerUpCanvas = GameObject.Find(item + "1");
         }
         else if (indice == 1)
         {
-            itemPowerUpCanvas = GameObject.Find(string.Concat(item, "2"));
+            itemPowerUpCanvas = GameObject.Find(item + "2");
         }
         else if (indice == 2)
         {
-            itemPowerUpCanvas = GameObject.Find(string.Concat(item, "3"));
+            itemPowerUpCanvas = GameObject.Find(item + "3");
         }
 
         // Only one power-up can sit in a slot, so if it is already occupied nothing is placed.

@@ -228,7 +228,7 @@ public class PowerUpsManager : MonoBehaviour
     }
     private GameObject ObtenerPowerUpJefeNivel()
     {
-        List<GameObject> listaPowerUpsEspeciales = new List<GameObject>();
+        List<GameObject> listaPowerUpsJefeNivel = new List<GameObject>();
 
         foreach (var x in listaPowerUps)
         {
@@ -236,16 +236,16 @@ public class PowerUpsManager : MonoBehaviour
             if (x.GetComponent<IPowerUp>().GetTipoPowerUp().ToString().Equals("JefeNivel") &&
                 x.name != "OlaPW")
             {
-                listaPowerUpsEspeciales.Add(x);
+                listaPowerUpsJefeNivel.Add(x);
             }
             else if (x.GetComponent<IPowerUp>().GetTipoPowerUp().ToString().Equals("JefeNivel") &&
                     RoundManager.Instance.victoriasJugador == 1 && x.name == "OlaPW")
             {
                 
-                listaPowerUpsEspeciales.Add(x);
+                listaPowerUpsJefeNivel.Add(x);
             }
         }
-        return listaPowerUpsEspeciales.ElementAt(Random.Range(0, listaPowerUpsEspeciales.Count));
+        return listaPowerUpsJefeNivel.ElementAt(Random.Range(0, listaPowerUpsJefeNivel.Count));
     }
     private GameObject ObtenerPowerUpCuracion()
     {
@@ -331,67 +331,67 @@ public class PowerUpsManager : MonoBehaviour
     public void EliminarItemVisual(int indice, string item)
     {
 
-        GameObject gameObject = null;
+        GameObject itemPowerUpCanvas = null;
 
         if (indice == 0)
         {
             // Appending the digit builds names such as "EnemigoItemPowerUp1"; an indice outside
-            // 0..2 leaves gameObject null and the call below throws.
-            gameObject = GameObject.Find(item.Insert(item.Length, "1"));
+            // 0..2 leaves itemPowerUpCanvas null and the call below throws.
+            itemPowerUpCanvas = GameObject.Find(item + "1");
         }
         else if (indice == 1)
         {
-            gameObject = GameObject.Find(item.Insert(item.Length, "2"));
+            itemPowerUpCanvas = GameObject.Find(item + "2");
         }
         else if (indice == 2)
         {
-            gameObject = GameObject.Find(item.Insert(item.Length, "3"));
+            itemPowerUpCanvas = GameObject.Find(item + "3");
         }
 
-        Destroy(gameObject.GetComponentInChildren<PowerUpPadre>().gameObject);
+        Destroy(itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>().gameObject);
     }
 
     public void EliminarTodosLosItemVisual()
     {
-        GameObject gameObject;
+        GameObject itemPowerUpCanvas;
 
         //enemigo
-        gameObject = GameObject.Find("EnemigoItemPowerUp1");
+        itemPowerUpCanvas = GameObject.Find("EnemigoItemPowerUp1");
         // Each slot object must exist in the scene; only the occupied ones are cleared.
-        if (gameObject.GetComponentInChildren<PowerUpPadre>() != null)
+        if (itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>() != null)
         {
-           Destroy(gameObject.GetComponentInChildren<PowerUpPadre>().gameObject);
+           Destroy(itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>().gameObject);
         }
 
-        gameObject = GameObject.Find("EnemigoItemPowerUp2");
-        if (gameObject.GetComponentInChildren<PowerUpPadre>() != null)
+        itemPowerUpCanvas = GameObject.Find("EnemigoItemPowerUp2");
+        if (itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>() != null)
         {
-            Destroy(gameObject.GetComponentInChildren<PowerUpPadre>().gameObject);
+            Destroy(itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>().gameObject);
         }
 
-        gameObject = GameObject.Find("EnemigoItemPowerUp3");
-        if (gameObject.GetComponentInChildren<PowerUpPadre>() != null)
+        itemPowerUpCanvas = GameObject.Find("EnemigoItemPowerUp3");
+        if (itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>() != null)
         {
-            Destroy(gameObject.GetComponentInChildren<PowerUpPadre>().gameObject);
+            Destroy(itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>().gameObject);
         }
 
         //jugador
-        gameObject = GameObject.Find("JugadorItemPowerUp1");
-        if (gameObject.GetComponentInChildren<PowerUpPadre>() != null)
+        itemPowerUpCanvas = GameObject.Find("JugadorItemPowerUp1");
+        if (itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>() != null)
         {
-            Destroy(gameObject.GetComponentInChildren<PowerUpPadre>().gameObject);
+            Destroy(itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>().gameObject);
         }
 
-        gameObject = GameObject.Find("JugadorItemPowerUp2");
-        if (gameObject.GetComponentInChildren<PowerUpPadre>() != null)
+        itemPowerUpCanvas = GameObject.Find("JugadorItemPowerUp2");
+        if (itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>() != null)
         {
-            Destroy(gameObject.GetComponentInChildren<PowerUpPadre>().gameObject);
+            Destroy(itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>().gameObject);
         }
 
-        gameObject = GameObject.Find("JugadorItemPowerUp3");
-        if (gameObject.GetComponentInChildren<PowerUpPadre>() != null)
+        itemPowerUpCanvas = GameObject.Find("JugadorItemPowerUp3");
+        if (itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>() != null)
         {
-            Destroy(gameObject.GetComponentInChildren<PowerUpPadre>().gameObject);
+            Destroy(itemPowerUpCanvas.GetComponentInChildren<PowerUpPadre>().gameObject);
         }
 
 
@@ -428,20 +428,20 @@ public class PowerUpsManager : MonoBehaviour
                     if (x - historialPW[2].x < -distancia || x - historialPW[2].x > distancia ||
                     y - historialPW[2].y < -distancia || y - historialPW[2].y > distancia)
                     {
-                        Vector2 vectorInFront = new Vector2(x, y);
+                        Vector2 posicionValida = new Vector2(x, y);
 
                         // History works as a ring buffer of three: after writing slots 0, 1, 2 the
                         // counter wraps back to 0.
-                        historialPW[contadorPWGenerados] = vectorInFront;
+                        historialPW[contadorPWGenerados] = posicionValida;
 
                         contadorPWGenerados++;
 
-                        if (contadorPWGenerados % 3 == 0)
+                        if (contadorPWGenerados % historialPW.Length == 0)
                         {
                             contadorPWGenerados = 0;
                         }
 
-                        return vectorInFront;
+                        return posicionValida;
                     }
                 }
             }
