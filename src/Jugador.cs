@@ -214,15 +214,15 @@ public class Jugador : Character
     private float LimitarX(Transform punto1, Transform punto2)
     {
         //Pendiente
-        float mod = (punto1.position.y - punto2.transform.position.y) / (punto1.transform.position.x - punto2.transform.position.x);
+        float pendiente = (punto1.position.y - punto2.transform.position.y) / (punto1.transform.position.x - punto2.transform.position.x);
 
         //El -1 se mulptiplica para compensar la posición de Y
-        float inter = -1 * ((mod * punto1.transform.position.x) - punto1.transform.position.y);
+        float intercepto = -1 * ((pendiente * punto1.transform.position.x) - punto1.transform.position.y);
 
         // Solves the line through the two points for x at the paddle's current y. Example: points
         // (0,0) and (2,4) give slope 2 and intercept 0, so at y=3 x=1.5. Points with the same x
         // divide by zero.
-        return (transform.position.y - inter) / mod;
+        return (transform.position.y - intercepto) / pendiente;
 
     }
 

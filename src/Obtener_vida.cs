@@ -16,8 +16,8 @@ public class Obtener_vida : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-       vida S = GetComponent<vida>();
-       Mano=S.Corazon;// obtenemos la vida
+       vida vidaObjeto = GetComponent<vida>();
+       Mano=vidaObjeto.Corazon;// obtenemos la vida
        Debug.Log(" El Valor de la variable Corazón es: "+ Mano);
     }
 }

@@ -50,7 +50,7 @@ public class SpriteCycle : MonoBehaviour
             }
 
             //Wrapping Logic
-            float position2 = mPosition % totalWidth;
+            float wrappedPosition = mPosition % totalWidth;
 
             for (int s = 0; s < spriteRenderers.Count; ++s)
             {
@@ -58,7 +58,7 @@ public class SpriteCycle : MonoBehaviour
 
                 if (spriteRenderer && spriteRenderer.sprite)
                 {
-                    Vector3 tempPosition = spriteRenderer.transform.localPosition + Vector3.right * position2;
+                    Vector3 tempPosition = spriteRenderer.transform.localPosition + Vector3.right * wrappedPosition;
 
                     // A piece fully past the left edge moves one loop right; one starting past
                     // totalWidth moves one loop left.
