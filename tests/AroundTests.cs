@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 37-39: the life around the table, the visual and sound helpers, the animator callbacks.</summary>
+/// <summary>The life around the table, the visual and sound helpers, the animator callbacks.</summary>
 public class AroundTests : MatchTest
 {
     /// <summary>The songs play while the hit lasts and, once over, are not started again.</summary>

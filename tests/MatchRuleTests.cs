@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the match jobs rest on: slots, damage by level, the enemy's timers, the puck's caps.</summary>
+/// <summary>The rules the match rests on: slots, damage by level, the enemy's timers, the puck's caps.</summary>
 public class MatchRuleTests : MatchTest
 {
     [Fact]

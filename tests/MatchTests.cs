@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 7, 12-20, 34 and 35: the match as a user plays it.</summary>
+/// <summary>The match as a user plays it.</summary>
 public class MatchTests : MatchTest
 {
     [Fact]

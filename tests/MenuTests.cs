@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 1-6 and 8-11: splash, main menu, saving and loading, opening, tutorial, ending.</summary>
+/// <summary>The splash, main menu, saving and loading, opening, tutorial, ending.</summary>
 public class MenuTests : GameTest
 {
     private static int Count(string parent, string prefix)

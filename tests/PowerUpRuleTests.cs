@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 36, the level 5 boss, and the branches the power-up effects rest on.</summary>
+/// <summary>The level 5 boss and the branches the power-up effects rest on.</summary>
 public class PowerUpRuleTests : MatchTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 21-33: each power-up used by the player and by the enemy, while it runs and after.</summary>
+/// <summary>Each power-up used by the player and by the enemy, while it runs and after.</summary>
 public class PowerUpTests : MatchTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 40: the test scene's movers, health bar and logs.</summary>
+/// <summary>The test scene's movers, health bar and logs.</summary>
 public class PruebasTests : GameTest
 {
     [Fact]
